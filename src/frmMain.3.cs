@@ -33,8 +33,8 @@ namespace Pentomino2D
             for (int i = 0; i < 13; i++)
             {
                 Stein tmp = new Stein();
-                // k counts the covered cells of this row; a placement row sets exactly five cell
-                // columns, so k ends at 5 and ringseiten never overflows.
+                // k counts the covered cells of this row: five for a pentomino, four for piece 13,
+                // whose fifth square repeats its fourth, as in its Stein.
                 int k = 0;
                 // Columns 0..12 are piece columns; column j stands for piece Id j + 1, so column 0
                 // gives Id 1.
@@ -63,7 +63,7 @@ namespace Pentomino2D
                 tmp.ButtonW2 = ringseiten[1];
                 tmp.ButtonW3 = ringseiten[2];
                 tmp.ButtonW4 = ringseiten[3];
-                tmp.ButtonW5 = ringseiten[4];
+                tmp.ButtonW5 = ringseiten[k - 1];
                 // The piece is filed under its Id, not under the row order, so Stein1..Stein13
                 // always hold pieces 1..13 whatever order the solver found the rows in.
                 switch (tmp.Id)
@@ -220,6 +220,59 @@ namespace Pentomino2D
             clear3();
         }
 
+        /// <summary>
+        /// Leert das Spielfeld und blendet die Anzeige der Lösungen aus.
+        /// </summary>
+        public void clear()
+        {
+            Array.Clear(Spielfeld, 0, Spielfeld.Length);
+            AnzahlGesetzterFelder = 0;
+            clear2();
+            clear3();
+            lblLoesungenGefunden.Visible = false;
+            btnVor.Visible = false;
+            btnZurueck.Visible = false;
+        }
+
+        /// <summary>
+        /// Färbt jeden Button nach Spielfeld; mit Schachbrettmuster wechseln die Felder der Figur
+        /// zwischen zwei Farben wie auf einem Schachbrett.
+        /// </summary>
+        public void clear2()
+        {
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
+            {
+                if (!Spielfeld[i])
+                {
+                    Spielfeldbuttons[i].BackColor = Color.White;
+                }
+                else if (Schach.schachbrettmuster && i % 2 == 1)
+                {
+                    Spielfeldbuttons[i].BackColor = Color.DimGray;
+                }
+                else
+                {
+                    Spielfeldbuttons[i].BackColor = Color.Silver;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Zeigt die Anzahl gesetzter Felder, grün bei 45, sonst dunkelrot.
+        /// </summary>
+        public void clear3()
+        {
+            lbl_gesetzte_Felder.Text = AnzahlGesetzterFelder.ToString();
+            if (AnzahlGesetzterFelder == 45)
+            {
+                lbl_gesetzte_Felder.ForeColor = Color.Green;
+            }
+            else
+            {
+                lbl_gesetzte_Felder.ForeColor = Color.DarkRed;
+            }
+        }
+
         public void info()
         {
             if (LoesenIstFertig == true)
@@ -266,6 +319,28 @@ namespace Pentomino2D
                 }
             }
             else Stopp = true;
+        }
+
+        /// <summary>
+        /// Ein Klick auf ein Feld des Spielfelds setzt es oder nimmt es aus der Figur.
+        /// </summary>
+        private void Spielfeldbutton_Click(object sender, EventArgs e)
+        {
+            if (LoesenIstFertig == true)
+            {
+                int i = (int)((Button)sender).Tag;
+                Spielfeld[i] = !Spielfeld[i];
+                if (Spielfeld[i])
+                {
+                    AnzahlGesetzterFelder++;
+                }
+                else
+                {
+                    AnzahlGesetzterFelder--;
+                }
+                clear2();
+                clear3();
+            }
         }
 
         private void btnZuruecksetzen_Click(object sender, EventArgs e)

@@ -10,7 +10,31 @@ namespace Pentomino2D
     {
         #region Klassenvariablen
         // Array der eineLoesung-Objekte
-        public EineLoesung[] Loesung;
+        public EineLoesung[] Loesung = new EineLoesung[100000];
+        // Array der 9-Steine-Lösungen
+        public EineLoesung9[] Loesung9 = new EineLoesung9[100000];
+
+        // Das Spielfeld: Feld i ist Button i + 1, true = zur Figur gehörig
+        public bool[] Spielfeld = new bool[Stein.Buttonanzahl];
+        public int AnzahlGesetzterFelder;
+
+        // Suche: Zeilen des aktuellen Lösungswegs, seine Tiefe i1, gefundene Lösungen und ihre Grenze
+        public Node[] LoesungenNode;
+        public int i1;
+        public int AnzahlLoesungen;
+        public int MaxLoesungen = int.MaxValue;
+        // true, solange keine Suche läuft; Stopp bricht eine laufende Suche ab
+        public bool LoesenIstFertig = true;
+        public bool Stopp;
+        // Nummer der angezeigten Lösung, 0-basiert
+        public int k;
+
+        // Die 220 Auswahlen von 9 aus 12 Steinen und der Rang jedes gewählten Steins
+        public string[] bin;
+        public int[] sortId;
+
+        // Dialog zum Schachbrettmuster
+        public frmSchachbrettmuster Schachbrettmuster = new frmSchachbrettmuster();
 
         // Variablen, die die Position des Spielfeldes im Hauptformular speichern
         public int Button_X_max, Button_X_min, Button_Y_max, Button_Y_min;
@@ -28,6 +52,7 @@ namespace Pentomino2D
         /// the 13 piece columns.
         /// </summary>
         public int[] ButtonnummernReverse;
+        public int[] Buttonnummern;
         public Stein[] SteinArray;
         #endregion
     }

@@ -291,6 +291,39 @@ namespace Pentomino2D
         }
 
         /// <summary>
+        /// Zeigt eine Lösung mit 12 oder 13 Steinen, jeden Stein in der Farbe seiner Id; Stein13
+        /// nur, wenn er einen Stein enthält.
+        /// </summary>
+        public void LoesungAnzeigen(int nummer)
+        {
+            Stein[] Steine = { Loesung[nummer].Stein1, Loesung[nummer].Stein2, Loesung[nummer].Stein3, Loesung[nummer].Stein4,
+                Loesung[nummer].Stein5, Loesung[nummer].Stein6, Loesung[nummer].Stein7, Loesung[nummer].Stein8, Loesung[nummer].Stein9,
+                Loesung[nummer].Stein10, Loesung[nummer].Stein11, Loesung[nummer].Stein12, Loesung[nummer].Stein13 };
+            foreach (Stein stein in Steine)
+            {
+                if (stein.Id != 0)
+                {
+                    anzeige(stein.Id, stein.ButtonW1);
+                    anzeige(stein.Id, stein.ButtonW2);
+                    anzeige(stein.Id, stein.ButtonW3);
+                    anzeige(stein.Id, stein.ButtonW4);
+                    anzeige(stein.Id, stein.ButtonW5);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Färbt den Button mit der 1-basierten Nummer button in der Farbe des Steins id; Id 0 ist
+        /// ein Stein, den reId nicht erkannt hat.
+        /// </summary>
+        public void anzeige(int id, int button)
+        {
+            Color[] Steinfarben = { Color.Khaki, Color.Red, Color.Orange, Color.Gold, Color.LimeGreen, Color.DarkGreen, Color.Cyan,
+                Color.RoyalBlue, Color.Magenta, Color.Purple, Color.SaddleBrown, Color.HotPink, Color.Olive, Color.Teal };
+            Spielfeldbuttons[button - 1].BackColor = Steinfarben[id];
+        }
+
+        /// <summary>
         /// Builds the 220 masks of 12 bits with exactly nine 1s, since C(12,9) = 220. Each mask
         /// picks which nine of the twelve pieces are to be tried.
         /// </summary>
