@@ -297,6 +297,14 @@ namespace Pentomino2D
             }
 
             int[] isolBtns = IsolierteButtons(steinId);
+            // The isolated piece stands for itself only while no cell of the figure lies on or
+            // beside it, so it moves right, then to the next row, until it lies apart from it.
+            int versatz = 0;
+            while (Array.Exists(isolBtns, b => Spielfeld[b + versatz] || Spielfeld[b + versatz + 1] || Spielfeld[b + versatz + Stein.Spaltenanzahl]
+                || (b + versatz) % Stein.Spaltenanzahl > 0 && Spielfeld[b + versatz - 1] || b + versatz >= Stein.Spaltenanzahl && Spielfeld[b + versatz - Stein.Spaltenanzahl]))
+                versatz += versatz % Stein.Spaltenanzahl < Stein.Spaltenanzahl - 6 ? 1 : 6;
+            for (int i = 0; i < 5; i++)
+                isolBtns[i] += versatz;
 
 
             // A limit of 2 solutions is enough to tell "exactly one" from "more than one", so the

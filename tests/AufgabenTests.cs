@@ -240,6 +240,17 @@ namespace Pentomino2D.Tests
             Assert.Equal(Figur1, Markiert(form));
             Assert.Equal(int.MaxValue, form.MaxLoesungen);
 
+            // Figur 8, in die Ecke links oben geschoben, wo der abgesonderte Stein I auf ihren Feldern
+            // läge: 1 der 27 Lagen des I lässt genau eine Lösung, unabhängig gezählt
+            Klicken(form, "btnFigur8");
+            for (int i = 0; i < 5; i++) Klicken(form, "btnoben");
+            for (int i = 0; i < 7; i++) Klicken(form, "btnlinks");
+            List<int> ecke = Markiert(form);
+            Assert.Equal(new[] { 0, 1, 2, 3, 4 }, ecke.Take(5));
+            meldungen = MitDialogen(() => Klicken(form, "btnStein2"));
+            Assert.Equal(new[] { "Treffer!", "Suche abgeschlossen. 1 eindeutige Vorgabe(n) für Stein 2 gefunden." }, meldungen);
+            Assert.Equal(ecke, Markiert(form));
+
             Klicken(form, "button1");
             Assert.Equal(new[] { "Es müssen genau 45 Felder ausgewählt sein." }, MitDialogen(() => Klicken(form, "btnStein7")));
             form.Close();
