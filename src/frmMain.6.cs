@@ -299,9 +299,15 @@ namespace Pentomino2D
             int[] isolBtns = IsolierteButtons(steinId);
             // The isolated piece stands for itself only while no cell of the figure lies on or
             // beside it, so it moves right, then to the next row, until it lies apart from it.
+            // Its cells span columns 0..4, so it moves right only while their right neighbours
+            // stay in the same row.
             int versatz = 0;
-            while (Array.Exists(isolBtns, b => Spielfeld[b + versatz] || Spielfeld[b + versatz + 1] || Spielfeld[b + versatz + Stein.Spaltenanzahl]
-                || (b + versatz) % Stein.Spaltenanzahl > 0 && Spielfeld[b + versatz - 1] || b + versatz >= Stein.Spaltenanzahl && Spielfeld[b + versatz - Stein.Spaltenanzahl]))
+            while (Array.Exists(isolBtns, b =>
+            {
+                int z = b + versatz;
+                return Spielfeld[z] || Spielfeld[z + 1] || Spielfeld[z + Stein.Spaltenanzahl]
+                    || z % Stein.Spaltenanzahl > 0 && Spielfeld[z - 1] || z >= Stein.Spaltenanzahl && Spielfeld[z - Stein.Spaltenanzahl];
+            }))
                 versatz += versatz % Stein.Spaltenanzahl < Stein.Spaltenanzahl - 6 ? 1 : 6;
             for (int i = 0; i < 5; i++)
                 isolBtns[i] += versatz;
