@@ -7,7 +7,6 @@ namespace Pentomino2D
     public partial class frmMain : Form
     {
 		//Prozedur überprüft, ob das Spielfeld an einer vertikalen Achse symmetrisch ist
-		//Split-Prozedur
 		public bool x_symmetrisch()
         {
             bool rueckgabewert = true;
@@ -45,7 +44,6 @@ namespace Pentomino2D
 
 
 		//Prozedur überprüft, ob das Spielfeld an der Diagonalfläche von unten links nach oben rechts symmetrisch ist
-		//Split-Prozedur
 		public bool diagonal_loru_symmetrisch()
         {
 			int button_x;
@@ -87,7 +85,6 @@ namespace Pentomino2D
 
 
 		//Prozedur überprüft, ob das Spielfeld an der Diagonalfläche von oben links nach unten rechts symmetrisch ist
-        //Split-Prozedur
 		public bool diagonal_luro_symmetrisch()
         {
             int button_x;
@@ -127,7 +124,6 @@ namespace Pentomino2D
 
 
 		//Prozedur überprüft, ob das Spielfeld um 90 Grad am Center gedreht symmetrisch zu sich selbst ist
-        //Split-Prozedur
 		public bool rotations90_symmetrisch()
         {
             int button_x;
@@ -171,7 +167,6 @@ namespace Pentomino2D
 
 
 		//Prozedur überprüft, ob das Spielfeld um 180 Grad von einem Corner des Spielfeldes gedreht symmetrisch zu sich selbst ist
-        //Split-Prozedur
 		public bool rotations180_symmetrisch()
         {
             int button_x;
@@ -203,7 +198,6 @@ namespace Pentomino2D
 
 
 		//die einzelnen Symmetrieberechnungen
-        //Split-Prozedur
         public void symmetrieberechnung()
         {
             // The symmetry checks below all read Button_X_min/max and Button_Y_min/max, so
@@ -231,7 +225,6 @@ namespace Pentomino2D
 
 
 		//Prozedur überprüft, ob der Stein 1 und der Stein 2 von ihrer Lage auf dem Schachbrettmuster symmetrisch sind
-		//Split-Prozedur
         public bool paritaet(bool stein1_paritaet, bool stein2_paritaet, int button1, int button2)
         {
             bool rueckgabewert = false;
@@ -287,7 +280,6 @@ namespace Pentomino2D
 
 
         //Prozedur zum initiieren des Schachbrett-Löser-Algorithmus
-		//Graph-Prozedur
         public void Schachbrettloesung1()
         {
             // The matrix must be fully built before knotenErzeugen() links its nodes, and solve()
@@ -300,7 +292,6 @@ namespace Pentomino2D
         }
 
         //Prozedur zum initiieren des Schachbrett-Löser-Algorithmus
-		//Graph-Prozedur
         public void Schachbrettloesung2()
         {
             matrixErzeugenSchachbrett2();
@@ -312,7 +303,6 @@ namespace Pentomino2D
 
 
 		//Prozedur zum initiieren des Schachbrett-Löser-Algorithmus, wenn 13 Steine verwendet werden
-		//Graph-Prozedur
 		public void Schachbrettloesung_13_1()
         {
             matrixErzeugen_13_Schach_1();
@@ -323,7 +313,6 @@ namespace Pentomino2D
         }
 
         //Prozedur zum initiieren des Schachbrett-Löser-Algorithmus, wenn 13 Steine verwendet werden
-        //Graph-Prozedur
         public void Schachbrettloesung_13_2()
         {
             matrixErzeugen_13_Schach_2();
@@ -335,7 +324,6 @@ namespace Pentomino2D
 
 
 		//Prozedur zum Erzeugen der Matrix
-		//Graph-Prozedur
 		public void matrixErzeugenSchachbrett1()
         {
             // This fills ButtonnummernReverse, which the row-building loop below uses to turn
@@ -540,7 +528,6 @@ namespace Pentomino2D
 
 
 		//Prozedur zum Erzeugen der Matrix
-		//Graph-Prozedur
 		public void matrixErzeugenSchachbrett2()
         {
             //-[x1, y1, x2, y2, x3, y3, x4, y4, x5, y5]
@@ -721,7 +708,6 @@ namespace Pentomino2D
 
 
         //Prozedur überprüft, ob der Stein 1 symmetrisch zu seiner Position auf der Schachbrett1 - Variante ist
-        //Split-Prozedur
         public bool paritaet1(Stein Stein)
         {
             bool rueckgabewert = false;
@@ -792,7 +778,6 @@ namespace Pentomino2D
 
 
 		//Prozedur überprüft, ob der Stein 1 symmetrisch zu seiner Position auf der Schachbrett2 - Variante ist
-        //Split-Prozedur
         public bool paritaet2(Stein Stein)
         {
             bool rueckgabewert = false;
@@ -858,7 +843,6 @@ namespace Pentomino2D
         }
 
 
-        //Graph-Prozedur
         //Prozedur zum Finden der Lösungs-Steinlagen auf dem Spielfeld
         public void solve_13()
         {

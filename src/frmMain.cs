@@ -1060,7 +1060,7 @@ namespace Pentomino2D
         }
 
         // ------------
-        // -#minimax
+        // - minimax
         // ------------
         public void minimax()
         {
