@@ -9,7 +9,7 @@ namespace Pentomino2D
     {
         public void LoesungSpeichern_13(int loesungsnummer)
         {
-            int[] ringseiten = new int[5];
+            int[] tempButton = new int[5];
             Stein stein1 = new Stein();
             Stein stein2 = new Stein();
             Stein stein3 = new Stein();
@@ -55,15 +55,15 @@ namespace Pentomino2D
                         // board index; adding 1 gives the 1-based button number kept in
                         // ButtonW1..ButtonW5. Example: column 15 is the third marked cell; if it
                         // sits at board index 212, 213 is stored.
-                        ringseiten[k] = Buttonnummern[j - 13] + 1;
+                        tempButton[k] = Buttonnummern[j - 13] + 1;
                         k++;
                     }
                 }
-                tmp.ButtonW1 = ringseiten[0];
-                tmp.ButtonW2 = ringseiten[1];
-                tmp.ButtonW3 = ringseiten[2];
-                tmp.ButtonW4 = ringseiten[3];
-                tmp.ButtonW5 = ringseiten[k - 1];
+                tmp.ButtonW1 = tempButton[0];
+                tmp.ButtonW2 = tempButton[1];
+                tmp.ButtonW3 = tempButton[2];
+                tmp.ButtonW4 = tempButton[3];
+                tmp.ButtonW5 = tempButton[k - 1];
                 // The piece is filed under its Id, not under the row order, so Stein1..Stein13
                 // always hold pieces 1..13 whatever order the solver found the rows in.
                 switch (tmp.Id)

@@ -391,45 +391,45 @@ namespace Pentomino2D
 
             // ganz oben links auf der vorgabe de arrays vorne erscheinen lassen
             // Buttons im ersten feld vorne
-            int moveLeft = (ints[0] - 1);
+            int moveUp = (ints[0] - 1);
             for (int i = 1; i < ints.Length; i++)
             {
-                if (moveLeft > ((ints[i] - 1) % (Stein.Spaltenanzahl * Stein.Zeilenanzahl)))
+                if (moveUp > ((ints[i] - 1) % (Stein.Spaltenanzahl * Stein.Zeilenanzahl)))
                 {
-                    moveLeft = ((ints[i] - 1) % (Stein.Spaltenanzahl * Stein.Zeilenanzahl));
+                    moveUp = ((ints[i] - 1) % (Stein.Spaltenanzahl * Stein.Zeilenanzahl));
                 }
             }
             // The first shift moves the shape up one row (Spaltenanzahl cells) at a time until the
             // smallest offset falls into the first row. Example with Spaltenanzahl 5:
-            // {13,14,18,19,23} gives moveLeft 12 and becomes {3,4,8,9,13} after two steps.
-            while (moveLeft % (Stein.Zeilenanzahl * Stein.Spaltenanzahl) > (Stein.Spaltenanzahl - 1))
+            // {13,14,18,19,23} gives moveUp 12 and becomes {3,4,8,9,13} after two steps.
+            while (moveUp % (Stein.Zeilenanzahl * Stein.Spaltenanzahl) > (Stein.Spaltenanzahl - 1))
             {
                 for (int i = 0; i < ints.Length; i++)
                 {
                     ints[i] = (ints[i] - Stein.Spaltenanzahl);
                 }
-                moveLeft -= Stein.Spaltenanzahl;
+                moveUp -= Stein.Spaltenanzahl;
             }
 
             // Alle zellen und buttons weiter an den linken Rand rutschen
-            int moveUp = (ints[0] - 1);
+            int moveLeft = (ints[0] - 1);
             for (int i = 1; i < ints.Length; i++)
             {
-                if (moveUp > ((ints[i] - 1) % Stein.Spaltenanzahl))
+                if (moveLeft > ((ints[i] - 1) % Stein.Spaltenanzahl))
                 {
-                    moveUp = ((ints[i] - 1) % Stein.Spaltenanzahl);
+                    moveLeft = ((ints[i] - 1) % Stein.Spaltenanzahl);
                 }
             }
             // The second shift moves left one column at a time until the leftmost column reaches
             // column 0. Continuing the example, the smallest (x-1)%5 is 2, so two steps give
             // {1,2,6,7,11}.
-            while (moveUp % Stein.Spaltenanzahl > 0)
+            while (moveLeft % Stein.Spaltenanzahl > 0)
             {
                 for (int i = 0; i < ints.Length; i++)
                 {
                     ints[i] = (ints[i] - 1);
                 }
-                moveUp -= 1;
+                moveLeft -= 1;
             }
             return ints;
         }

@@ -36,7 +36,7 @@ namespace Pentomino2D
         // Dialog zum Schachbrettmuster
         public frmSchachbrettmuster Schachbrettmuster = new frmSchachbrettmuster();
 
-        // Variablen, die die Position des Spielfeldes im Hauptformular speichern
+        // Umriss der Figur, von minimax gesetzt: Button_X_* Zeilen, Button_Y_* Spalten, 1-basiert
         public int Button_X_max, Button_X_min, Button_Y_max, Button_Y_min;
         
         // Die Inzidenzmatrix

@@ -121,8 +121,8 @@ namespace Pentomino2D
 
             bool y_symmetrie = y_symmetrisch();        // aha, das Spielfeld hat y-symmetrie
             bool x_symmetrie = x_symmetrisch();        // x-symmetrie
-            bool diagonal_luro_symmetrie = diagonal_loru_symmetrisch();
-            bool diagonal_loru_symmetrie = diagonal_luro_symmetrisch();
+            bool diagonal_loru_symmetrie = diagonal_loru_symmetrisch();
+            bool diagonal_luro_symmetrie = diagonal_luro_symmetrisch();
             bool rotations90_symmetrie = rotations90_symmetrisch();
             bool rotations180_symmetrie = rotations180_symmetrisch();
 
@@ -130,7 +130,7 @@ namespace Pentomino2D
             // stops mirror and rotated copies of the same solution from being found again. The
             // more symmetries the figure has, the fewer V orientations are kept: all 8 with none,
             // down to 1 with full mirror symmetry.
-            if (y_symmetrie && x_symmetrie && diagonal_luro_symmetrie)   // Spiegelsymmetrie. ein halbes Spielfeld wird abgedeckt.
+            if (y_symmetrie && x_symmetrie && diagonal_loru_symmetrie)   // Spiegelsymmetrie. ein halbes Spielfeld wird abgedeckt.
             {
                 SteinArray = new Stein[] { W_Kreuz, I, I2, L, L2, L3, L4, N, N2, N3, N4, P, P2, P3, P4, T, T2, T3, T4, U, U2, U3, U4, V, W, W2, W3, W4, W5, W6, W7, W8, X, X2, X3, X4, X5, X6, X7, X8, Y, Y2, Y3, Y4, Y5, Y6, Y7, Y8, Z, Z2, Z3, Z4, Z5, Z6, Z7, Z8 };
             }
@@ -159,7 +159,7 @@ namespace Pentomino2D
             // every position of every orientation in SteinArray gets tested.
             for (int j = 0; j < SteinArray.Length; j++)
             {
-                for (int drehung = 1; drehung <= Stein.Spaltenanzahl * Stein.Zeilenanzahl; drehung++)
+                for (int position = 1; position <= Stein.Spaltenanzahl * Stein.Zeilenanzahl; position++)
                 {
                     // The checks run in order. Piece on the grid, then inside the figure, then no
                     // trapped pocket. ButtonnummernReverse is only valid after the second check.
@@ -184,7 +184,7 @@ namespace Pentomino2D
                     }
                     // This runs whether or not the placement was accepted, so the position
                     // sequence is walked through in full.
-                    SteinArray[j].move(); // jetzt wird der Stein weitergedreht und gespiegelt  und gleich getestet.
+                    SteinArray[j].move(); // jetzt wird der Stein weitergeschoben und gleich getestet.
                 }
             }
         }
