@@ -120,7 +120,7 @@ namespace Pentomino2D
         public void SpeichernUnter()
         {
             string figur = "";
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 if (Spielfeld[i] == true)
                 {
@@ -164,7 +164,7 @@ namespace Pentomino2D
                     // counted up in the loop below and would otherwise add to the old count.
                     clear();
                     int i;
-                    for (i = 0; i < 500; i++)
+                    for (i = 0; i < Stein.Buttonanzahl; i++)
                     {
                         // Any character other than '1' reads as an empty cell.
                         if (datenString[i].ToString().Equals("1"))
@@ -204,7 +204,7 @@ namespace Pentomino2D
         {
             // clear() runs first so that the increments below start from an empty count.
             clear();
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 if (figur[i].ToString().Equals("1"))
                 {
@@ -410,20 +410,20 @@ namespace Pentomino2D
         {
             if (LoesenIstFertig == true)
             {
-                bool[] tmp = new bool[500];
-                for (int i = 0; i < 500 - (Stein.Spaltenanzahl); i++)
+                bool[] tmp = new bool[Stein.Buttonanzahl];
+                for (int i = 0; i < Stein.Buttonanzahl - Stein.Spaltenanzahl; i++)
                 {
                     tmp[i] = Spielfeld[i + Stein.Spaltenanzahl];
 
                 }
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     Spielfeld[i] = tmp[i];
                 }
                 // The count is rebuilt from the board because cells shifted off the edge are
                 // dropped and the total can fall.
                 AnzahlGesetzterFelder = 0;
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     if (Spielfeld[i])
                     {
@@ -445,17 +445,17 @@ namespace Pentomino2D
         {
             if (LoesenIstFertig == true)
             {
-                bool[] tmp = new bool[500];
-                for (int i = (Stein.Spaltenanzahl); i < 500; i++)
+                bool[] tmp = new bool[Stein.Buttonanzahl];
+                for (int i = Stein.Spaltenanzahl; i < Stein.Buttonanzahl; i++)
                 {
                     tmp[i] = Spielfeld[i - Stein.Spaltenanzahl];
                 }
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     Spielfeld[i] = tmp[i];
                 }
                 AnzahlGesetzterFelder = 0;
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     if (Spielfeld[i])
                     {
@@ -475,8 +475,8 @@ namespace Pentomino2D
         {
             if (LoesenIstFertig == true)
             {
-                bool[] tmp = new bool[500];
-                for (int i = 0; i < 500; i++)
+                bool[] tmp = new bool[Stein.Buttonanzahl];
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     // Because i is never 0 here, tmp[i - 1] never goes below index 0.
                     if (i % (Stein.Spaltenanzahl) != 0)
@@ -484,12 +484,12 @@ namespace Pentomino2D
                         tmp[i - 1] = Spielfeld[i];
                     }
                 }
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     Spielfeld[i] = tmp[i];
                 }
                 AnzahlGesetzterFelder = 0;
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     if (Spielfeld[i])
                     {
@@ -509,8 +509,8 @@ namespace Pentomino2D
         {
             if (LoesenIstFertig == true)
             {
-                bool[] tmp = new bool[500];
-                for (int i = 0; i < 500; i++)
+                bool[] tmp = new bool[Stein.Buttonanzahl];
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     // Because index 499 is in the last column when Spaltenanzahl divides 500,
                     // tmp[i + 1] stays within the 500 entries.
@@ -519,12 +519,12 @@ namespace Pentomino2D
                         tmp[i + 1] = Spielfeld[i];
                     }
                 }
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     Spielfeld[i] = tmp[i];
                 }
                 AnzahlGesetzterFelder = 0;
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     if (Spielfeld[i])
                     {
@@ -737,7 +737,7 @@ namespace Pentomino2D
             Buttonnummern = new int[64];
             // ButtonnummernReverse holds 0 for unmarked cells too, so it must only be read for
             // cells known to be marked; otherwise they would look like marked cell 0.
-            ButtonnummernReverse = new int[500];
+            ButtonnummernReverse = new int[Stein.Buttonanzahl];
             int c = 0;
 
             for (int i = 0; i < Stein.Spaltenanzahl * Stein.Zeilenanzahl; i++)

@@ -365,7 +365,7 @@ namespace Pentomino2D
         public void ButtonnummernUmrechnen9()
         {
             Buttonnummern = new int[45];
-            ButtonnummernReverse = new int[500];
+            ButtonnummernReverse = new int[Stein.Buttonanzahl];
 
             int i = 0;
             for (var j = 0; j < Stein.Zeilenanzahl * Stein.Spaltenanzahl; j++)

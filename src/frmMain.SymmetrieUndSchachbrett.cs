@@ -16,7 +16,7 @@ namespace Pentomino2D
 
             // Every one of the 500 board cells is scanned. A cell index i maps to a 1-based column
             // i % Spaltenanzahl + 1 and a 1-based row i / Spaltenanzahl + 1.
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 if (Spielfeld[i])
                 {
@@ -58,7 +58,7 @@ namespace Pentomino2D
             }
             else
             {
-                for (int i = 0; i < 500; i++)
+                for (int i = 0; i < Stein.Buttonanzahl; i++)
                 {
                     if (Spielfeld[i])
                     {
@@ -91,7 +91,7 @@ namespace Pentomino2D
             int button_y;
             bool rueckgabewert = true;
 
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 // The square-box test sits inside the loop, so on a non-square box the method
                 // returns false on the first pass, before any cell is read.
@@ -130,7 +130,7 @@ namespace Pentomino2D
             int button_y;
             bool rueckgabewert = true;
 
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 // A 90-degree turn only maps the box onto itself when the box is square. As in the
                 // diagonal checks, this exits on the first pass.
@@ -173,7 +173,7 @@ namespace Pentomino2D
             int button_y;
             bool rueckgabewert = true;
 
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 if (Spielfeld[i])
                 {
@@ -714,9 +714,9 @@ namespace Pentomino2D
             bool sheet = false;
             // Odd indices are true. Index ButtonW1 - 1 is therefore true exactly when ButtonW1 is
             // even. For example, ButtonW1 = 2 reads index 1, which is true.
-            bool[] sheet_array = new bool[500];
+            bool[] sheet_array = new bool[Stein.Buttonanzahl];
 
-            for (int i = 0; i < 250; i++)
+            for (int i = 0; i < Stein.Buttonanzahl / 2; i++)
             {
                 sheet_array[2 * i + 1] = true;
             }
@@ -782,9 +782,9 @@ namespace Pentomino2D
         {
             bool rueckgabewert = false;
             bool sheet = false;
-            bool[] sheet_array = new bool[500];
+            bool[] sheet_array = new bool[Stein.Buttonanzahl];
 
-            for (int i = 0; i < 250; i++)
+            for (int i = 0; i < Stein.Buttonanzahl / 2; i++)
             {
                 sheet_array[2 * i + 1] = true;
             }

@@ -17,7 +17,7 @@ namespace Pentomino2D
         public void ButtonnummernUmrechnen()
         {
             Buttonnummern = new int[60];
-            ButtonnummernReverse = new int[500];
+            ButtonnummernReverse = new int[Stein.Buttonanzahl];
             int j = 0;
             for (int i = 0; i < Stein.Zeilenanzahl * Stein.Spaltenanzahl; i++)
             {
@@ -355,8 +355,8 @@ namespace Pentomino2D
 
             // The trial works on a copy, so Spielfeld itself is never marked by a placement that
             // is only being tested.
-            bool[] tempSpielfeld = new bool[500];
-            for (int i = 0; i < 500; i++)
+            bool[] tempSpielfeld = new bool[Stein.Buttonanzahl];
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 tempSpielfeld[i] = Spielfeld[i];
             }
@@ -619,8 +619,8 @@ namespace Pentomino2D
             //  wenn alle 5button in eine richtung ragend belegt sind ist nicht isoliert
             bool notSolved = true;
 
-            bool[] tempSpielfeld = new bool[500];
-            for (int i = 0; i < 500; i++)
+            bool[] tempSpielfeld = new bool[Stein.Buttonanzahl];
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 tempSpielfeld[i] = Spielfeld[i];
             }
@@ -1065,11 +1065,11 @@ namespace Pentomino2D
         public void minimax()
         {
             Button_X_max = 1;
-            Button_X_min = 20;
+            Button_X_min = Stein.Zeilenanzahl;
             Button_Y_max = 1;
-            Button_Y_min = 100 - 75;
+            Button_Y_min = Stein.Spaltenanzahl;
 
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 if (Spielfeld[i])
                 {
@@ -1104,7 +1104,7 @@ namespace Pentomino2D
         public Boolean y_symmetrisch()
         {
             bool yrichtungspiegelsymmetrisch = true;
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
                 if (Spielfeld[i])
                 {
