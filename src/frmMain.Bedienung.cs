@@ -167,7 +167,7 @@ namespace Pentomino2D
                     for (i = 0; i < Stein.Buttonanzahl; i++)
                     {
                         // Any character other than '1' reads as an empty cell.
-                        if (datenString[i].ToString().Equals("1"))
+                        if (datenString[i] == '1')
                         {
                             Spielfeld[i] = true;
                             AnzahlGesetzterFelder++;
@@ -206,7 +206,7 @@ namespace Pentomino2D
             clear();
             for (int i = 0; i < Stein.Buttonanzahl; i++)
             {
-                if (figur[i].ToString().Equals("1"))
+                if (figur[i] == '1')
                 {
                     Spielfeld[i] = true;
                     AnzahlGesetzterFelder++;

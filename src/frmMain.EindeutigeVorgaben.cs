@@ -519,7 +519,6 @@ namespace Pentomino2D
                 }
             }
 
-            buttonnummern = new int[5];
             // The comparison relies on remove() and this first placement agreeing cell for cell.
             // If they differ for a shape, that shape yields 0.
             buttonnummern = remove(loesungsstein);
@@ -585,7 +584,7 @@ namespace Pentomino2D
             }
 
             // Testparameter: Steine 11 und 12 in allen Orientierungen
-            Stein probestein1 = new Stein();
+            Stein probestein1;
             // Indexes 47..54 are the eight entries for id 11, and 55..62 the eight for id 12.
             foreach (Stein probeStein in new Stein[] { stones[47], stones[48], stones[49],
         stones[50], stones[51],
@@ -614,7 +613,6 @@ namespace Pentomino2D
                 MessageBox.Show("Anzeige probestein");
 
                 int[] removearray;
-                removearray = new int[5];
                 // The normalized cells are shown with mode 2 after a clear(). This lets the shape
                 // before and after remove() be compared by eye, one message box each.
                 removearray = remove(probestein1);

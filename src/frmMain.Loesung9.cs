@@ -214,7 +214,7 @@ namespace Pentomino2D
             int[] sortId = new int[12];
             int j = 1;
             for (var k = 0; k < 12; k++)
-                if (Convert.ToInt32(bin[i][k].ToString()) == 1)
+                if (bin[i][k] == '1')
                 {
                     sortId[k] = j;
                     j++;
@@ -463,14 +463,14 @@ namespace Pentomino2D
 
             // Bit k of the 12-character mask selects piece k+1. Each selected piece adds all of
             // its listed orientations, from 1 to 8 depending on the piece's symmetry.
-            if (Convert.ToInt32((bin[binzaehler][0]).ToString()) == 1)
+            if (bin[binzaehler][0] == '1')
             {
                 Steine[gefunden] = stein1;
                 gefunden++;
             }
 
 
-            if (Convert.ToInt32((bin[binzaehler][1]).ToString()) == 1)
+            if (bin[binzaehler][1] == '1')
             {
                 Steine[gefunden] = stein2;
                 gefunden++;
@@ -478,7 +478,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][2]).ToString()) == 1)
+            if (bin[binzaehler][2] == '1')
             {
                 Steine[gefunden] = stein4;
                 gefunden++;
@@ -490,7 +490,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][3]).ToString()) == 1)
+            if (bin[binzaehler][3] == '1')
             {
                 Steine[gefunden] = stein8;
                 gefunden++;
@@ -502,7 +502,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][4]).ToString()) == 1)
+            if (bin[binzaehler][4] == '1')
             {
                 Steine[gefunden] = stein12;
                 gefunden++;
@@ -514,7 +514,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][5]).ToString()) == 1)
+            if (bin[binzaehler][5] == '1')
             {
                 Steine[gefunden] = stein16;
                 gefunden++;
@@ -526,7 +526,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][6]).ToString()) == 1)
+            if (bin[binzaehler][6] == '1')
             {
                 Steine[gefunden] = stein20;
                 gefunden++;
@@ -538,7 +538,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][7]).ToString()) == 1)
+            if (bin[binzaehler][7] == '1')
             {
                 Steine[gefunden] = stein24;
                 gefunden++;
@@ -558,7 +558,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][8]).ToString()) == 1)
+            if (bin[binzaehler][8] == '1')
             {
                 Steine[gefunden] = stein32;
                 gefunden++;
@@ -578,7 +578,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][9]).ToString()) == 1)
+            if (bin[binzaehler][9] == '1')
             {
                 Steine[gefunden] = stein40;
                 gefunden++;
@@ -598,7 +598,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][10]).ToString()) == 1)
+            if (bin[binzaehler][10] == '1')
             {
                 Steine[gefunden] = stein48;
                 gefunden++;
@@ -618,7 +618,7 @@ namespace Pentomino2D
                 gefunden++;
             }
 
-            if (Convert.ToInt32((bin[binzaehler][11]).ToString()) == 1)
+            if (bin[binzaehler][11] == '1')
             {
                 Steine[gefunden] = stein56;
                 gefunden++;
