@@ -714,8 +714,8 @@ namespace Pentomino2D
                         tmpHeader[j].row = i;
                         tmpNode[k] = tmpHeader[j];
                         k++;
-                        // The header's row field is used here as a count of nodes in the column.
-                        // It is likely what GetShortestColumn compares.
+                        // The header's row field is used here as a count of nodes in the column,
+                        // which GetShortestColumn compares.
                         Header[j + 1].row++;
                     }
                 }
@@ -750,8 +750,8 @@ namespace Pentomino2D
                 LoesungSpeichern9(AnzahlLoesungen);
                 AnzahlLoesungen++;
                 lblLoesungenGefunden.Text = AnzahlLoesungen.ToString();
-                // DoEvents lets the STOP button click run during the search. Stopp is only read
-                // after solve9 returns, in LoesungErrechnen9.
+                // DoEvents lets the STOP button click run during the search. GetShortestColumn
+                // then reads Stopp and returns 0, so the recursion unwinds.
                 Application.DoEvents(); //Damit während der Berechnung andere Tasten (Abbrechen) gedrückt werden können!
             }
 

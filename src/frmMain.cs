@@ -113,7 +113,7 @@ namespace Pentomino2D
             Stein Z8 = new Stein(12, 1, 1, 1, 2, 1, 3, 1, 4, 2, 2); //Z 
 
             // je nach Symmetrie des Spielfelds müssen nur die nicht spiegelsymmetrischen bzw. rotationssmmetrischen Steine berücksichtigt werden.
-            // das bedeutet aber, dass sich die Steine, die gedreht oder gespiegelt werden müssen  auch je nach Symmetrie unterscheiden. Die Steinarrays werden below zusammengebaut.
+            // das bedeutet aber, dass sich die Steine, die gedreht oder gespiegelt werden müssen  auch je nach Symmetrie unterscheiden. Die Steinarrays werden unten zusammengebaut.
 
             AnzahlZeilen = 0;  // zeilenweise wird jeder mögliche Stein auf jeder möglichen Position eingetragen.
             // The matrix holds at most 10000 placements.
