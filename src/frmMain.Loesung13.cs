@@ -228,7 +228,7 @@ namespace Pentomino2D
             //Spiegelsymmetrisch um die Diagonale von links oben nach rechts unten
             Boolean diaglo_ru_sym = diagonal_loru_symmetrisch();
             //Spiegelsymmetrisch um die Diagonale von links unten nach rechts oben
-            Boolean diagru_lo_sym = diagonal_luro_symmetrisch();
+            Boolean diaglu_ro_sym = diagonal_luro_symmetrisch();
             //Drehsymmetrisch um 90|270 Grad
             Boolean rot90_sym = rotations90_symmetrisch();
             //Drehsymmetrisch um 180 Grad
@@ -244,7 +244,7 @@ namespace Pentomino2D
             }
 
             //Spiegelsymmetrisch an x-Achse und y-Achse oder an beiden Diagonalen
-            else if (x_sym & y_sym || diaglo_ru_sym & diagru_lo_sym)
+            else if (x_sym & y_sym || diaglo_ru_sym & diaglu_ro_sym)
             {
                 this.SteinArray = new Stein[] { Stein_1, Stein_2, Stein_3, Stein_4, Stein_5, Stein_6, Stein_7, Stein_8, Stein_9, Stein_10, Stein_11, Stein_12, Stein_13, Stein_14, Stein_15, Stein_16, Stein_17, Stein_18, Stein_19, Stein_20, Stein_21, Stein_22, Stein_23, Stein_24, Stein_25, Stein_32, Stein_33, Stein_34, Stein_35, Stein_36, Stein_37, Stein_38, Stein_39, Stein_40, Stein_41, Stein_42, Stein_43, Stein_44, Stein_45, Stein_46, Stein_47, Stein_48, Stein_49, Stein_50, Stein_51, Stein_52, Stein_53, Stein_54, Stein_55, Stein_56, Stein_57, Stein_58, Stein_59, Stein_60, Stein_61, Stein_62, Stein_63, Stein_64 };
             }
@@ -256,7 +256,7 @@ namespace Pentomino2D
             }
 
             //Spiegelsymmetrisch um eine Achse
-            else if (x_sym | y_sym | diaglo_ru_sym | diagru_lo_sym)
+            else if (x_sym | y_sym | diaglo_ru_sym | diaglu_ro_sym)
             {
                 this.SteinArray = new Stein[] { Stein_1, Stein_2, Stein_3, Stein_4, Stein_5, Stein_6, Stein_7, Stein_8, Stein_9, Stein_10, Stein_11, Stein_12, Stein_13, Stein_14, Stein_15, Stein_16, Stein_17, Stein_18, Stein_19, Stein_20, Stein_21, Stein_22, Stein_23, Stein_24, Stein_25, Stein_26, Stein_27, Stein_32, Stein_33, Stein_34, Stein_35, Stein_36, Stein_37, Stein_38, Stein_39, Stein_40, Stein_41, Stein_42, Stein_43, Stein_44, Stein_45, Stein_46, Stein_47, Stein_48, Stein_49, Stein_50, Stein_51, Stein_52, Stein_53, Stein_54, Stein_55, Stein_56, Stein_57, Stein_58, Stein_59, Stein_60, Stein_61, Stein_62, Stein_63, Stein_64 };
             }
@@ -522,7 +522,7 @@ namespace Pentomino2D
             //Spiegelsymmetrisch um die Diagonale von links oben nach rechts unten
             Boolean diaglo_ru_sym = diagonal_loru_symmetrisch();
             //Spiegelsymmetrisch um die Diagonale von links unten nach rechts oben
-            Boolean diagru_lo_sym = diagonal_luro_symmetrisch();
+            Boolean diaglu_ro_sym = diagonal_luro_symmetrisch();
             //Drehsymmetrisch um 90|270 Grad
             Boolean rot90_sym = rotations90_symmetrisch();
             //Drehsymmetrisch um 180 Grad
@@ -538,7 +538,7 @@ namespace Pentomino2D
             }
 
             //Spiegelsymmetrisch an x-Achse und y-Achse oder an beiden Diagonalen
-            else if (x_sym & y_sym || diaglo_ru_sym & diagru_lo_sym)
+            else if (x_sym & y_sym || diaglo_ru_sym & diaglu_ro_sym)
             {
                 this.SteinArray = new Stein[] { Stein_1, Stein_2, Stein_3, Stein_4, Stein_5, Stein_6, Stein_7, Stein_8, Stein_9, Stein_10, Stein_11, Stein_12, Stein_13, Stein_14, Stein_15, Stein_16, Stein_17, Stein_18, Stein_19, Stein_20, Stein_21, Stein_22, Stein_23, Stein_24, Stein_25, Stein_32, Stein_33, Stein_34, Stein_35, Stein_36, Stein_37, Stein_38, Stein_39, Stein_40, Stein_41, Stein_42, Stein_43, Stein_44, Stein_45, Stein_46, Stein_47, Stein_48, Stein_49, Stein_50, Stein_51, Stein_52, Stein_53, Stein_54, Stein_55, Stein_56, Stein_57, Stein_58, Stein_59, Stein_60, Stein_61, Stein_62, Stein_63, Stein_64 };
             }
@@ -550,7 +550,7 @@ namespace Pentomino2D
             }
 
             //Spiegelsymmetrisch um eine Achse
-            else if (x_sym | y_sym | diaglo_ru_sym | diagru_lo_sym)
+            else if (x_sym | y_sym | diaglo_ru_sym | diaglu_ro_sym)
             {
                 this.SteinArray = new Stein[] { Stein_1, Stein_2, Stein_3, Stein_4, Stein_5, Stein_6, Stein_7, Stein_8, Stein_9, Stein_10, Stein_11, Stein_12, Stein_13, Stein_14, Stein_15, Stein_16, Stein_17, Stein_18, Stein_19, Stein_20, Stein_21, Stein_22, Stein_23, Stein_24, Stein_25, Stein_26, Stein_27, Stein_32, Stein_33, Stein_34, Stein_35, Stein_36, Stein_37, Stein_38, Stein_39, Stein_40, Stein_41, Stein_42, Stein_43, Stein_44, Stein_45, Stein_46, Stein_47, Stein_48, Stein_49, Stein_50, Stein_51, Stein_52, Stein_53, Stein_54, Stein_55, Stein_56, Stein_57, Stein_58, Stein_59, Stein_60, Stein_61, Stein_62, Stein_63, Stein_64 };
             }
@@ -630,7 +630,7 @@ namespace Pentomino2D
             for (int i = 0; i < this.AnzahlZeilen; i++)
             {
                 int anzahl = 0;
-                Node[] zeitspeicher = new Node[6];
+                Node[] zeilenknoten = new Node[6];
                 zaehler = 0;
                 for (int j = 0; j < 77; j++)
                 {
@@ -639,7 +639,7 @@ namespace Pentomino2D
                         Master[j].insertbottom();
                         Master[j] = Master[j].bottom;
                         Master[j].row = i;
-                        zeitspeicher[anzahl] = Master[j];
+                        zeilenknoten[anzahl] = Master[j];
                         anzahl = anzahl + 1;
                         this.Header[j + 1].row = this.Header[j + 1].row + 1;
                         zaehler = zaehler + 1;
@@ -647,11 +647,11 @@ namespace Pentomino2D
                 }
                 for (int k = 0; k < zaehler - 1; k++)
                 {
-                    zeitspeicher[k].right = zeitspeicher[k + 1];
-                    zeitspeicher[k + 1].left = zeitspeicher[k];
+                    zeilenknoten[k].right = zeilenknoten[k + 1];
+                    zeilenknoten[k + 1].left = zeilenknoten[k];
                 }
-                zeitspeicher[0].left = zeitspeicher[zaehler - 1];
-                zeitspeicher[zaehler - 1].right = zeitspeicher[0];
+                zeilenknoten[0].left = zeilenknoten[zaehler - 1];
+                zeilenknoten[zaehler - 1].right = zeilenknoten[0];
             }
         }
         #endregion
